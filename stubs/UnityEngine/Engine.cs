@@ -27,6 +27,9 @@ namespace UnityEngine
         static readonly List<(GameObject a, GameObject b, bool trigger)> contacts = new List<(GameObject, GameObject, bool)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
+        /// <summary>The loaded scene's objects, inactive ones included, in the order they were made.</summary>
+        public static IReadOnlyList<GameObject> Objects => objects;
+
         /// <summary>Runs n frames of 0.02 s.</summary>
         public static void Frames(int n)
         {

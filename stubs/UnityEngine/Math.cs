@@ -86,7 +86,7 @@ namespace UnityEngine
         static float Wrap(float degrees)
         {
             degrees %= 360;
-            return degrees < 0 ? degrees + 360 : degrees;
+            return (degrees < 0 ? degrees + 360 : degrees) + 0f; // + 0f turns -0 into 0
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(

@@ -87,11 +87,13 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        internal bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => activeSelf = value;
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new() => Attach(new T());
 
