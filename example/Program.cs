@@ -64,7 +64,7 @@ public static class Player
     static void Command(string line)
     {
         string verb = line.Split(' ')[0], rest = line.Substring(verb.Length).Trim();
-        string[] pair = rest.Split(new[] { verb == "hit" ? ", " : " = " }, 2, StringSplitOptions.None);
+        string[] pair = rest.Split(verb == "hit" ? ',' : '=', 2).Select(part => part.Trim()).ToArray();
         switch (verb)
         {
             case "": break;
@@ -85,7 +85,7 @@ public static class Player
             case "wait": Engine.Frames(int.Parse(rest)); break;
             case "load": SceneManager.LoadScene(rest); break;
             case "show" when rest == "":
-                Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + ": " +
+                Console.WriteLine($"Scene {SceneManager.GetActiveScene().name} ({SceneManager.sceneCount} loaded): " +
                     string.Join(", ", Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.name)));
                 break;
             case "show": Show(Engine.Objects.FirstOrDefault(o => o.name == rest) ?? throw new Unknown("no object named " + rest)); break;

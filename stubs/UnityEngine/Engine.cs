@@ -14,7 +14,7 @@ namespace UnityEngine
     /// <summary>The host's part: what the Unity player and its event system do around the scripts.</summary>
     public static class Engine
     {
-        internal const float FrameTime = 0.02f;
+        internal const double FrameTime = 0.02, Tolerance = 1e-6; // game time is compared with a tolerance: float seconds are not exact
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static double time, fixedTime;
         internal static bool inFixedStep;
@@ -37,7 +37,7 @@ namespace UnityEngine
             {
                 frame++;
                 time += FrameTime * Time.timeScale;
-                while (fixedTime + Time.fixedDeltaTime <= time + 1e-9)
+                while (fixedTime + Time.fixedDeltaTime <= time + Tolerance)
                 {
                     fixedTime += Time.fixedDeltaTime;
                     inFixedStep = true;
@@ -56,9 +56,9 @@ namespace UnityEngine
                 foreach (Coroutine routine in routines.ToArray())
                 {
                     if (routine.owner == null) routines.Remove(routine);
-                    else if (frame > routine.frame && time >= routine.resumeAt - 1e-9) Step(routine);
+                    else if (frame > routine.frame && time >= routine.resumeAt - Tolerance) Step(routine);
                 }
-                foreach (var due in destroys.Where(d => d.due <= time + 1e-9).ToArray())
+                foreach (var due in destroys.Where(d => d.due <= time + Tolerance).ToArray())
                 {
                     destroys.Remove(due);
                     Destroy(due.target);
@@ -252,7 +252,7 @@ namespace UnityEngine
 
         public static float time => (float)(Engine.inFixedStep ? Engine.fixedTime : Engine.time);
         public static float fixedTime => (float)Engine.fixedTime;
-        public static float deltaTime => Engine.inFixedStep ? fixedDeltaTime : Engine.FrameTime * timeScale;
+        public static float deltaTime => Engine.inFixedStep ? fixedDeltaTime : (float)(Engine.FrameTime * timeScale);
     }
 
     public enum KeyCode
