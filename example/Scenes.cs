@@ -140,8 +140,8 @@ public static class Scenes
         switcher.ObjO = Make("Object panel", canvas.transform);
         Make("ObjButton", canvas.transform).AddComponent<ObjButton>().objIns = Make("Object list", canvas.transform);
 
-        var gym = Make("Gym", null, new Vector3(4, 0, 0));
-        Make("Gym bar", gym.transform, new Vector3(4, 1, 0)).AddComponent<Collider>();
+        var gym = Make("Gym", null, new Vector3(2, 0, 0));
+        Make("Gym bar", gym.transform, new Vector3(2, 1, 0)).AddComponent<Collider>();
         Make("Target", null, new Vector3(0, 1, 10)).AddComponent<Target>();
     }
 

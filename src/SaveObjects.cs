@@ -25,13 +25,14 @@ public class SaveObjects : MonoBehaviour {
     {
 
         
-        // Clears its own flag, writes the type and name lists, then raises the Craetecontrolles
+        // Clears its own flag, writes the type and name lists and the count, then raises the Craetecontrolles
         // flag so each object writes its own file.
         if (save==true)
         {
             save = false;
             saveObjectType();
             saveobjName();
+            saveCount();
             GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().save = true;
 
         }
