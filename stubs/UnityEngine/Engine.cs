@@ -117,12 +117,14 @@ namespace UnityEngine
                 contacts.RemoveAll(c => c.a == a && c.b == b);
                 return;
             }
+            string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
+            void Tell(GameObject to, GameObject other) => Send(to, message, trigger ? other.GetComponent<Collider>() : new Collision(other));
             bool wasFixed = inFixedStep;
             inFixedStep = true;
             try
             {
-                Send(a, (trigger ? "OnTrigger" : "OnCollision") + phase, trigger ? b.GetComponent<Collider>() : new Collision(b));
-                if (b != null) Send(b, (trigger ? "OnTrigger" : "OnCollision") + phase, trigger ? a.GetComponent<Collider>() : new Collision(a));
+                Tell(a, b);
+                if (b != null) Tell(b, a);
             }
             finally { inFixedStep = wasFixed; }
         }
