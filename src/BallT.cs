@@ -93,6 +93,7 @@ public class BallT : MonoBehaviour
             velocity = 0;
             // Restarts the clock so the next fall is timed from the landing.
             startTime = Time.time;
+            prevtime = 0;
 
             fall = false;
         }
@@ -101,7 +102,7 @@ public class BallT : MonoBehaviour
     }
     private void OnCollisionStay(Collision collision)
     {
-
+        InCollision = true;
 
     }
     private void OnCollisionExit(Collision collision)

@@ -27,11 +27,11 @@ public class BallTest : MonoBehaviour
             // 800.
             ball.transform.GetComponent<Rigidbody>().AddForce(transform.forward * force * Time.deltaTime);
         }
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && ball != null)
         {
-            // This moves the Ball template passed to Instantiate, not the last spawned ball.
-            Ball.transform.position = new Vector3(0, 0.03f , 0);
-            Ball.transform.rotation =  Quaternion.Euler(Rotx, 0, 0);
+            // This moves the last spawned ball back to the start.
+            ball.transform.position = new Vector3(0, 0.03f , 0);
+            ball.transform.rotation =  Quaternion.Euler(Rotx, 0, 0);
         }
     }
 }

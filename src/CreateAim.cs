@@ -12,8 +12,9 @@ public bool rotate;
 	
 	}
 	void FixedUpdate () {
-	// Read every step so rotation follows selection changes; null selection throws when rotating.
+	// Read every step so rotation follows selection changes; with no selection nothing turns.
 	aim = GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().selectedObj;
+	if(aim == null) return;
 	if(rotate && gameObject.name == "UP"){
 	// 30 degrees per second around the selection's local axes.
 	aim.transform.Rotate(Vector3.left * 30 * Time.fixedDeltaTime);

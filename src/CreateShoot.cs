@@ -36,12 +36,12 @@ public class CreateShoot : MonoBehaviour, IPointerClickHandler
     }
 
     /// <summary>
-    /// Fires only when the last selected object carried a ShootTag; the object is hidden so only
-    /// its projectile shows.
+    /// Fires only when an object is selected and the last selected object carried a ShootTag; the
+    /// object is hidden so only its projectile shows.
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        if(shooter != null)
+        if(shooter != null && selObj != null)
         {
             if (selObj.GetComponent<Collider>() != null)
             {

@@ -12,18 +12,17 @@ public class Launcher : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-
-        
-    }
-
-    private void FixedUpdate()
-    {
-        // Each Space press spawns a copy of Ball at this pose, and no force is added here.
+        // Each Space press spawns a copy of Ball at this pose, and no force is added here. The key
+        // is read once a frame, so a frame with no physics step or with several still gives one copy.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             GameObject ball = (GameObject)Instantiate(Ball, gameObject.transform.position, gameObject.transform.rotation);
             
         }
+    }
+
+    private void FixedUpdate()
+    {
     }
     public void Shoot()
     {

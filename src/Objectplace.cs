@@ -32,7 +32,8 @@ public class Objectplace : MonoBehaviour, IPointerClickHandler
         _ObjI.transform.Translate(Vector3.forward * 2);
 
         // Saved files are named after the object, so the running ID suffix keeps names from this
-        // button distinct.
+        // button distinct. IDs already in the list, such as those of a reloaded track, are skipped.
+        while (System.Array.IndexOf(GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects, _ObjI.transform.name + ID) >= 0) ID++;
         _ObjI.transform.name = _ObjI.transform.name + ID.ToString();
         ID++;
 

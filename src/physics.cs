@@ -95,9 +95,8 @@ Rx = Drag * (A * P)/2 * (Mathf.Sign(Xvelocity) * ((Xvelocity * Xvelocity)));
 Rz = Drag * (A * P)/2 * (Mathf.Sign(Zvelocity) * ((Zvelocity * Zvelocity)));
 
 Gvelocity = Gvelocity - Ry;
-// Exact float equality on an accumulated sum, so this reset depends on incolTime landing on
-// exactly 1.
-if(incolTime == 1)
+// After about 667 steps of contact incolTime reaches 1, and the vertical speed is reset.
+if(incolTime >= 1)
 Gvelocity = 0;
 Xvelocity -= (float)Rx;
 Zvelocity -= (float)Rz;

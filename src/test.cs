@@ -34,15 +34,17 @@ public class Test : MonoBehaviour
         // -9.81 and displacementY 0, it is about 2.26 + 2.26 = 4.52 s. h must be positive and at
         // least displacementY, or a root is NaN.
         float timetoTarget = Mathf.Sqrt(-2 * h / gravity) + Mathf.Sqrt(2 * (displacementY - h) / gravity);
-        // sqrt(-2gh) is the launch speed needed to reach the apex, about 22.1 for h 25. It is then
-        // scaled by Drag·A·P·h/-2, and a zero in any of those makes the vertical part zero.
-        velocityY = Vector3.up * Mathf.Sqrt(-2 * gravity * h) * ((Drag * A * P * h / -2));
+        // sqrt(-2gh) is the launch speed needed to reach the apex, about 22.1 for h 25. Like
+        // drawPath and timetoTarget, it leaves drag out.
+        velocityY = Vector3.up * Mathf.Sqrt(-2 * gravity * h);
+        // The horizontal parts cover each displacement in the flight time.
+        velocityX = displacementX / timetoTarget;
+        velocityZ = displacementZ / timetoTarget;
 
         
 
 
-        // velocityX and velocityZ are not computed in this method; they keep their current field
-        // values. -Sign(gravity) makes the vertical part point up when gravity is negative.
+        // -Sign(gravity) makes the vertical part point up when gravity is negative.
         return new LaunchData(velocityX + velocityZ + (velocityY * -Mathf.Sign(gravity)), timetoTarget);
     }
 
@@ -70,9 +72,8 @@ public class Test : MonoBehaviour
         drawPath();
         // h follows the marker's height, so moving the marker up or down sets the arc's peak.
         h = height.transform.position.y - transform.position.y;
-        // The marker's X and Z are set to half of target minus this position, used as absolute
-        // world coordinates.
-        height.transform.position = new Vector3((target.position.x - transform.position.x) / 2, height.transform.position.y, (target.position.z - transform.position.z) / 2);
+        // The marker's X and Z are set to the midpoint between this position and the target.
+        height.transform.position = new Vector3(transform.position.x + (target.position.x - transform.position.x) / 2, height.transform.position.y, transform.position.z + (target.position.z - transform.position.z) / 2);
     }
 
     private void FixedUpdate()

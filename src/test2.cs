@@ -35,18 +35,19 @@ public class Test2 : MonoBehaviour {
         time = Time.time - startTime;
         transform.LookAt(heightind.transform);
         transform.rotation = Quaternion.Euler(0, 0, RotX);
-        heightind.transform.position = new Vector3((target.transform.position.x - gameObject.transform.position.x) / 2,heightind.transform.position.y, (target.transform.position.z - gameObject.transform.position.z) / 2);
-        
+        heightind.transform.position = new Vector3(gameObject.transform.position.x + (target.transform.position.x - gameObject.transform.position.x) / 2,heightind.transform.position.y, gameObject.transform.position.z + (target.transform.position.z - gameObject.transform.position.z) / 2);
+        // fire allows a single shot. shootBall clears it, and nothing in this class sets it back.
+        // The key is read here, in the frame it goes down, and not in FixedUpdate, which a frame
+        // may skip.
+        if (Input.GetKeyDown(KeyCode.Space) && fire == true)
+        {
+            shootBall();
+        }
     }
 
     private void FixedUpdate()
     {
 
-        // fire allows a single shot. shootBall clears it, and nothing in this class sets it back.
-        if (Input.GetKeyDown(KeyCode.Space) && fire == true)
-        {
-            shootBall();
-        }
     }
 
     public void shootBall()

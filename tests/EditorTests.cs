@@ -117,6 +117,8 @@ public class EditorTests : Game
         Near(2, launcher.transform.position.y);
         Near(40, launcher.transform.eulerAngles.y);
         Assert.Equal(10, launcher.GetComponent<ShootTag>().shootfloat);
+        Run("click Place Launcher");
+        Assert.Equal(new[] { "Launcher(Clone)0", "Launcher(Clone)1" }, Obj("CanvasCreate").GetComponent<SaveObjects>().objects);
     }
 
     [Fact]

@@ -94,7 +94,6 @@ public class RigTests
         rig.height.transform.position = new Vector3(0, 5, 0);
         rig.target = new GameObject("Target").transform;
         rig.target.position = new Vector3(4, 0, 8);
-        rig.velocityX = new Vector3(3, 0, 0);
         TextWriter console = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
@@ -105,8 +104,9 @@ public class RigTests
         Assert.Equal(5, rig.h);
         Engine.PressKey(KeyCode.Space);
         Engine.Frames(1);
-        float up = Mathf.Sqrt(2 * 9.81f * 5) * (Mathf.PI / 4 * 5 / -2);
-        Near(3, Velocity(Copy("Ball")).x);
+        float up = Mathf.Sqrt(2 * 9.81f * 5), flight = 2 * up / 9.81f;
+        Near(4 / flight, Velocity(Copy("Ball")).x);
+        Near(8 / flight, Velocity(Copy("Ball")).z);
         Near(up, Velocity(Copy("Ball")).y);
         Near(up, (float)Copy("Ball").GetComponent<Test3>().OVelocity);
     }
@@ -138,10 +138,12 @@ public class RigTests
         Engine.Collide(ball.gameObject, new GameObject("Grond"));
         Assert.Equal(0, Velocity(ball.gameObject).y);
         Assert.Equal(Time.fixedTime, ball.startTime);
+        Engine.Frames(10);
+        Near(-0.2f, Velocity(ball.gameObject).y);
     }
 
     [Fact]
-    public void BallTestLaunchesAlongItsForwardAndEscapeResetsTheTemplate()
+    public void BallTestLaunchesAlongItsForwardAndEscapeResetsTheBall()
     {
         var rig = new GameObject("Launcher").AddComponent<BallTest>();
         rig.Ball = Prefab("Ball");
@@ -155,8 +157,8 @@ public class RigTests
         Near(forward.z, Velocity(Copy("Ball")).z);
         Engine.PressKey(KeyCode.Escape);
         Engine.Frames(1);
-        Assert.Equal(new Vector3(0, 0.03f, 0), rig.Ball.transform.position);
-        Near(10, rig.Ball.transform.eulerAngles.x);
+        Assert.Equal(new Vector3(0, 0.03f, 0), Copy("Ball").transform.position);
+        Near(10, Copy("Ball").transform.eulerAngles.x);
     }
 
     [Fact]
@@ -170,6 +172,12 @@ public class RigTests
         Engine.Frames(1);
         Assert.Equal(new Vector3(1, 2, 3), Copy("Ball").transform.position);
         Near(90, Copy("Ball").transform.eulerAngles.y);
+        Time.timeScale = 0.5f; // one of the next two frames has no physics step
+        Engine.PressKey(KeyCode.Space);
+        Engine.Frames(1);
+        Engine.PressKey(KeyCode.Space);
+        Engine.Frames(1);
+        Assert.Equal(3, Engine.Objects.Count(o => o.name == "Ball(Clone)"));
     }
 
     [Fact]
