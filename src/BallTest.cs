@@ -22,7 +22,7 @@ public class BallTest : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            ball = (GameObject)Instantiate(Ball, gameObject.transform.position, Quaternion.identity);
+            ball = Instantiate(Ball, gameObject.transform.position, Quaternion.identity);
             // Force scales with frame time. For example, force 50000 over a 0.016 s frame gives
             // 800.
             ball.transform.GetComponent<Rigidbody>().AddForce(transform.forward * force * Time.deltaTime);

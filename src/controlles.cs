@@ -39,7 +39,7 @@ public int dTime;
 	}
 	}
 	public void shoot(){
-		GameObject shootclone = (GameObject)Instantiate(shooter, aimer.transform.position, aimer.transform.rotation);
+		GameObject shootclone = Instantiate(shooter, aimer.transform.position, aimer.transform.rotation);
 		shootclone.transform.rotation = aimer.transform.rotation;
 		// The fired ball is removed after dTime seconds whether or not it hit anything.
 		Destroy(shootclone, dTime);

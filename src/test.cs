@@ -100,7 +100,7 @@ public class Test : MonoBehaviour
 
     void launch()
     {
-        GameObject ballClone = (GameObject)Instantiate(ball, gameObject.transform.position, gameObject.transform.rotation);
+        GameObject ballClone = Instantiate(ball, gameObject.transform.position, gameObject.transform.rotation);
         ballClone.GetComponent<Rigidbody>().velocity = CalculateLaunchVelocity().Vi;
         ballClone.GetComponent<Test3>().OVelocity = CalculateLaunchVelocity().Vi.y;
     }

@@ -29,7 +29,7 @@ namespace Braverix.Assets.Crossbow
         {
             if (Input.GetButtonDown("Fire1"))
             {
-                var arrow = (GameObject)Instantiate(arrowPrefab, arrowLocation.position, arrowLocation.rotation);
+                var arrow = Instantiate(arrowPrefab, arrowLocation.position, arrowLocation.rotation);
                 var arrowRigidbody = arrow.GetComponent<Rigidbody>();
                 // Relative force pushes along the arrow's local forward, which is the spawn
                 // rotation. One arrow is fired per Fire1 press, and arrowPrefab needs a Rigidbody.
