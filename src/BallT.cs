@@ -49,14 +49,12 @@ public class BallT : MonoBehaviour
             // between steps. For example, 0.02 adds gravity × 0.02 to the velocity.
             timePased = Time.time - startTime - prevtime;
 
-            float tempvelocity = gravity * timePased;
-
             StartVelocity = 0;
 
-            velocity = tempvelocity;
+            velocity = gravity * timePased;
 
             Debug.Log("timePased : " + timePased);
-            Debug.Log("Vf : " + tempvelocity);
+            Debug.Log("Vf : " + velocity);
             Debug.Log("gravity : " + gravity);
         }
         // While InCollision is true, no extra gravity is added.

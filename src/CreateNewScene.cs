@@ -22,6 +22,6 @@ public class CreateNewScene : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData) //무대 생성
     {
         // Adds an empty scene beside the loaded ones; Unity throws on an empty or duplicate name.
-        Scene dataScene = SceneManager.CreateScene(InName.text);
+        SceneManager.CreateScene(InName.text);
     }
 }

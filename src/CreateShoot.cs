@@ -21,7 +21,7 @@ public class CreateShoot : MonoBehaviour, IPointerClickHandler
     {
         selObj = GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().selectedObj;
 
-        if(GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().selectedObj != null)
+        if(selObj != null)
         {
             // An object without ShootTag clears shooter, so a click then does nothing.
             if(selObj.GetComponent<ShootTag>() != null)

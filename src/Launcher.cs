@@ -16,7 +16,7 @@ public class Launcher : MonoBehaviour {
         // is read once a frame, so a frame with no physics step or with several still gives one copy.
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            GameObject ball = Instantiate(Ball, gameObject.transform.position, gameObject.transform.rotation);
+            Instantiate(Ball, gameObject.transform.position, gameObject.transform.rotation);
             
         }
     }

@@ -15,11 +15,6 @@ public class Objectplace : MonoBehaviour, IPointerClickHandler
     // Update is called once per frame
     void FixedUpdate()
     {
-        string[] objectss = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects;
-        string[] GOIDD = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID;
-
-
-
     }
 
     /// <summary>
@@ -28,7 +23,7 @@ public class Objectplace : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        GameObject _ObjI = Instantiate(ObjI, new Vector3(cam.transform.position.x, cam.transform.position.y, cam.transform.position.z), cam.transform.rotation);
+        GameObject _ObjI = Instantiate(ObjI, cam.transform.position, cam.transform.rotation);
         _ObjI.transform.Translate(Vector3.forward * 2);
 
         // Saved files are named after the object, so the running ID suffix keeps names from this

@@ -47,8 +47,7 @@ public class SaveObjects : MonoBehaviour {
     {
         if (File.Exists(Application.persistentDataPath + "/Game_data/count.txt"))
         {
-            string[] datan = new string[1];
-            datan = File.ReadAllLines(Application.persistentDataPath + "/Game_data/count.txt");
+            string[] datan = File.ReadAllLines(Application.persistentDataPath + "/Game_data/count.txt");
             count = int.Parse(datan[0]);
         }
         if (File.Exists(Application.persistentDataPath + "/Game_data/ObjectsType.txt"))

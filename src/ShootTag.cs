@@ -95,7 +95,7 @@ public class ShootTag : MonoBehaviour
                 // The push is along world forward, not the object's facing. For example,
                 // shootfloat 20000 with a 0.02 s step gives 20000 × 500 × 0.02 = 200000. Sht needs
                 // a Rigidbody.
-                shot.GetComponent<Rigidbody>().AddForce(Vector3.forward * gameObject.GetComponent<ShootTag>().shootfloat * 500f * (Time.fixedDeltaTime));
+                shot.GetComponent<Rigidbody>().AddForce(Vector3.forward * shootfloat * 500f * Time.fixedDeltaTime);
             }
         }
         

@@ -87,7 +87,6 @@ public class Test3 : MonoBehaviour
        
         double timeNow = Time.fixedTime - StartTime;
         float Vx = gameObject.GetComponent<Rigidbody>().velocity.x;
-        float Vy = (float)Gvelocity;
         float Vz = gameObject.GetComponent<Rigidbody>().velocity.z;
 
 

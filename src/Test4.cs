@@ -55,7 +55,7 @@ public class Test4 : MonoBehaviour {
 		}
 		
         
-		GameObject thisBall = Instantiate(Ball,     new Vector3((gameObject.transform.position.x ), gameObject.transform.position.y, (gameObject.transform.position.z )), gameObject.transform.rotation);
+		GameObject thisBall = Instantiate(Ball, gameObject.transform.position, gameObject.transform.rotation);
 		// Vertical speed goes through OVelocity because Test3 overwrites the Rigidbody's y speed
 		// every step.
 		thisBall.GetComponent<Rigidbody>().velocity = new Vector3((Vix - TotalRx), 0, 0);

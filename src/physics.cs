@@ -68,11 +68,9 @@ incolTime = incolTime + 0.0015000000130385160;
 }
 
 	public void Gravity(){
-	double ftime = Time.fixedTime;
-	double CurrentTime = ftime - StartTime;
+	double CurrentTime = Time.fixedTime - StartTime;
 	
 	float Xvelocity = gameObject.GetComponent<Rigidbody>().velocity.x;
-	float Yvelocity = (float)Gvelocity;
 	float Zvelocity = gameObject.GetComponent<Rigidbody>().velocity.z;
 	
 	
@@ -117,9 +115,7 @@ gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Xvelocity, (float)Gv
 public void OnCollisionEnter(Collision col){
 colTime = time - prevColTime;
 // Reverses the last vertical speed scaled by bounciness, e.g. −5 with 0.6 gives 3 upward.
-double VL = -bounciness * TotalVelocity;
-
-initMove(VL);
+initMove(-bounciness * TotalVelocity);
 
 // Must follow initMove so the next Gravity call uses the bounce speed.
 fall = false;

@@ -54,7 +54,7 @@ public class Test2 : MonoBehaviour {
     {
         fire = false;
 
-        GameObject ball1 = Instantiate(ball, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), gameObject.transform.rotation);
+        GameObject ball1 = Instantiate(ball, gameObject.transform.position, gameObject.transform.rotation);
         // The clone's speed is exactly the velocity field, regardless of the Rigidbody's mass.
         ball1.GetComponent<Rigidbody>().velocity = velocity;
     }
