@@ -37,7 +37,7 @@ public double maxHeight;
 	void Start () {
 		// Cross-section area of the ball from its x scale taken as diameter, e.g. scale 1 gives
 		// about 0.785.
-		A = 3.1415927f * ((transform.localScale.x/2) * (transform.localScale.x/2));
+		A = Mathf.PI * ((transform.localScale.x/2) * (transform.localScale.x/2));
 		initMove(0);
 		fall = true;
 		print("velocity : " + gameObject.GetComponent<Rigidbody>().velocity.x);
@@ -61,7 +61,7 @@ public double maxHeight;
 Gravity();
 if(InCollision){
 // Grows by 0.0015 per fixed step while touching something.
-incolTime = incolTime + 0.0015000000130385160;
+incolTime = incolTime + 0.0015f;
 
 
 }
@@ -88,9 +88,9 @@ incolTime = incolTime + 0.0015000000130385160;
 	}
 	StartVelocity = 0;
 // Drag keeps the sign of the speed, so it always opposes motion: R = Drag·A·P/2·v·|v|.
-Ry = Drag * (A * P)/2 * (Mathf.Sign((float)Gvelocity) * ((Gvelocity * Gvelocity)));
-Rx = Drag * (A * P)/2 * (Mathf.Sign(Xvelocity) * ((Xvelocity * Xvelocity)));
-Rz = Drag * (A * P)/2 * (Mathf.Sign(Zvelocity) * ((Zvelocity * Zvelocity)));
+Ry = Drag * (A * P)/2 * (Mathf.Sign((float)Gvelocity) * (Gvelocity * Gvelocity));
+Rx = Drag * (A * P)/2 * (Mathf.Sign(Xvelocity) * (Xvelocity * Xvelocity));
+Rz = Drag * (A * P)/2 * (Mathf.Sign(Zvelocity) * (Zvelocity * Zvelocity));
 
 Gvelocity = Gvelocity - Ry;
 // After about 667 steps of contact incolTime reaches 1, and the vertical speed is reset.
