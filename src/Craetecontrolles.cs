@@ -50,23 +50,23 @@ public int count;
 {
  RaycastHit hit;
  Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
- GameObject selectedafter = selectedObj;
+ GameObject selectedBefore = selectedObj;
  if (Physics.Raycast(ray, out hit, 1000))
  {
  if(hit.transform.parent != null){
 // Children of "Gym" cannot be selected; the selection stays as it was.
 if(hit.transform.parent.name == "Gym"){
-selectedObj = selectedafter;
+selectedObj = selectedBefore;
 }else{
 // Lookup by name finds the first match, so objects with duplicate names can select the wrong one.
-GameObject transparent = GameObject.Find(hit.transform.name);
+GameObject hitObject = GameObject.Find(hit.transform.name);
 
 if(hit.transform.GetComponent<ShootTag>() != null){
 // Shows the stored shot strength of the object on the slider.
 slider.value = hit.transform.GetComponent<ShootTag>().shootfloat;
 }
 // Selects the parent, so clicking a child moves the whole group.
-selectedObj = GameObject.Find(transparent.transform.parent.name);
+selectedObj = GameObject.Find(hitObject.transform.parent.name);
 }
 }else {
 	if(hit.transform.GetComponent<ShootTag>() != null){

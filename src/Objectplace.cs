@@ -23,55 +23,55 @@ public class Objectplace : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        GameObject _ObjI = Instantiate(ObjI, cam.transform.position, cam.transform.rotation);
-        _ObjI.transform.Translate(Vector3.forward * 2);
+        GameObject placedObj = Instantiate(ObjI, cam.transform.position, cam.transform.rotation);
+        placedObj.transform.Translate(Vector3.forward * 2);
 
         // Saved files are named after the object, so the running ID suffix keeps names from this
         // button distinct. IDs already in the list, such as those of a reloaded track, are skipped.
-        while (System.Array.IndexOf(GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects, _ObjI.transform.name + ID) >= 0) ID++;
-        _ObjI.transform.name = _ObjI.transform.name + ID.ToString();
+        while (System.Array.IndexOf(GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects, placedObj.transform.name + ID) >= 0) ID++;
+        placedObj.transform.name = placedObj.transform.name + ID.ToString();
         ID++;
 
         GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().count++;
-        int count1 = GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().count;
+        int newCount = GameObject.Find("CanvasCreate").GetComponent<Craetecontrolles>().count;
 
-        string[] objectss = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects;
-        string[] GOIDD = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID;
+        string[] oldObjects = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects;
+        string[] oldGOID = GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID;
 
-        // Both arrays are rebuilt at count1 entries. The loop copies the first count1 - 1 old
+        // Both arrays are rebuilt at newCount entries. The loop copies the first newCount - 1 old
         // entries and the new object takes the last slot. For example, count 3 copies indexes 0
-        // and 1 and writes index 2. The old arrays must hold at least count1 - 1 entries.
-        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects = new string[count1];
-        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID = new string[count1];
+        // and 1 and writes index 2. The old arrays must hold at least newCount - 1 entries.
+        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects = new string[newCount];
+        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID = new string[newCount];
 
-        for (int i = 0; i < count1 - 1; i++)
+        for (int i = 0; i < newCount - 1; i++)
         {
-            if (objectss[i] != null)
+            if (oldObjects[i] != null)
             {
-                GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects[i] = objectss[i];
+                GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects[i] = oldObjects[i];
             }
-            if (GOIDD[i] != null)
+            if (oldGOID[i] != null)
             {
 
-                GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID[i] = GOIDD[i];
+                GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID[i] = oldGOID[i];
 
             }
         }
 
-        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects[count1 - 1] = _ObjI.transform.name;
-        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID[count1 - 1] = _ObjI.GetComponent<SaveObjData>().ID.ToString();
+        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().objects[newCount - 1] = placedObj.transform.name;
+        GameObject.Find("CanvasCreate").GetComponent<SaveObjects>().GOID[newCount - 1] = placedObj.GetComponent<SaveObjData>().ID.ToString();
 
-        if (_ObjI.GetComponent<ShootTag>() != null)
+        if (placedObj.GetComponent<ShootTag>() != null)
         {
             // These are the starting slider values for the two half-pipe tags. Any other tag keeps
             // the prefab's slider value.
-            if (_ObjI.GetComponent<ShootTag>().shttag == "halfPipe")
+            if (placedObj.GetComponent<ShootTag>().shttag == "halfPipe")
             {
-                _ObjI.GetComponent<ShootTag>().slider.value = 0.3f;
+                placedObj.GetComponent<ShootTag>().slider.value = 0.3f;
             }
-            if (_ObjI.GetComponent<ShootTag>().shttag == "HAlfPipe 1")
+            if (placedObj.GetComponent<ShootTag>().shttag == "HAlfPipe 1")
             {
-                _ObjI.GetComponent<ShootTag>().slider.value = 3f;
+                placedObj.GetComponent<ShootTag>().slider.value = 3f;
             }
         }
 

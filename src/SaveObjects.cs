@@ -47,8 +47,8 @@ public class SaveObjects : MonoBehaviour {
     {
         if (File.Exists(Application.persistentDataPath + "/Game_data/count.txt"))
         {
-            string[] datan = File.ReadAllLines(Application.persistentDataPath + "/Game_data/count.txt");
-            count = int.Parse(datan[0]);
+            string[] countLines = File.ReadAllLines(Application.persistentDataPath + "/Game_data/count.txt");
+            count = int.Parse(countLines[0]);
         }
         if (File.Exists(Application.persistentDataPath + "/Game_data/ObjectsType.txt"))
         {
@@ -81,9 +81,9 @@ public class SaveObjects : MonoBehaviour {
     /// </summary>
     public void saveCount()
     {
-        string[] countt = new string[1];
-        countt[0] = count.ToString();
-        File.WriteAllLines(Application.persistentDataPath + "/Game_data/count.txt", countt);
+        string[] countLines = new string[1];
+        countLines[0] = count.ToString();
+        File.WriteAllLines(Application.persistentDataPath + "/Game_data/count.txt", countLines);
     }
 
     public void saveObjectType()

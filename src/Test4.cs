@@ -25,8 +25,8 @@ public class Test4 : MonoBehaviour {
 		// The apex is halfway along the flight, so half the distance is covered in the rise time.
 		Vix = distance/2/time;
 
-		float _Viy = (Viy);
-		float _Vix = (Vix);
+		float _Viy = Viy;
+		float _Vix = Vix;
 
 		float Hy = 0;
 		float Hx = 0;
@@ -34,22 +34,22 @@ public class Test4 : MonoBehaviour {
 		// Drag is summed over the rise in 0.0015 steps, using the same per-step formula as Test3,
 		// and then added back to the launch speeds.
 		for(float passTime = 0; passTime < time; passTime += 0.0015f){
-            float Hright = (_Viy) / 2 * 0.0015f;
-			Hy = Hy + Hright;
+            float riseStep = _Viy / 2 * 0.0015f;
+			Hy = Hy + riseStep;
 			if(Hy <= height){
                 float ry = drag * (A*P)/2 * (Mathf.Sign(_Viy) * (_Viy * _Viy));
 
-                _Viy = (_Viy - ry);
+                _Viy = _Viy - ry;
 				TotalRy = TotalRy - ry;
 			}
 
-            float HRight = (_Vix) / 2 * 0.0015f;
+            float runStep = _Vix / 2 * 0.0015f;
 
-			Hx = Hx + HRight;
+			Hx = Hx + runStep;
 			if(Hx <= distance){
                 float rx = drag * (A*P) / 2 * (Mathf.Sign(_Vix) * (_Vix * _Vix));
 
-                _Vix = (_Vix - rx);
+                _Vix = _Vix - rx;
                 TotalRx = TotalRx - rx;
 			}
 		}
@@ -58,7 +58,7 @@ public class Test4 : MonoBehaviour {
 		GameObject thisBall = Instantiate(Ball, gameObject.transform.position, gameObject.transform.rotation);
 		// Vertical speed goes through OVelocity because Test3 overwrites the Rigidbody's y speed
 		// every step.
-		thisBall.GetComponent<Rigidbody>().velocity = new Vector3((Vix - TotalRx), 0, 0);
+		thisBall.GetComponent<Rigidbody>().velocity = new Vector3(Vix - TotalRx, 0, 0);
         thisBall.GetComponent<Test3>().OVelocity = Viy - TotalRy;
 	}
 	// Update is called once per frame

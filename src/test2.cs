@@ -54,8 +54,8 @@ public class Test2 : MonoBehaviour {
     {
         fire = false;
 
-        GameObject ball1 = Instantiate(ball, gameObject.transform.position, gameObject.transform.rotation);
+        GameObject ballClone = Instantiate(ball, gameObject.transform.position, gameObject.transform.rotation);
         // The clone's speed is exactly the velocity field, regardless of the Rigidbody's mass.
-        ball1.GetComponent<Rigidbody>().velocity = velocity;
+        ballClone.GetComponent<Rigidbody>().velocity = velocity;
     }
 }
